@@ -22,7 +22,7 @@ namespace Celeste.Mod.MorePieEndings
         private void ModOnBegin(On.Celeste.CS08_Ending.orig_OnBegin orig, global::Celeste.CS08_Ending self, Level level)
         {
             orig(self, level);
-            FieldInfo textFade = typeof(CS08_Ending).GetField("endingDialog", BindingFlags.NonPublic | BindingFlags.Instance);
+            FieldInfo endingDialog = typeof(CS08_Ending).GetField("endingDialog", BindingFlags.NonPublic | BindingFlags.Instance);
             FieldInfo pie = typeof(CS08_Ending).GetField("vignette", BindingFlags.NonPublic | BindingFlags.Instance);
             
             string src;
@@ -78,7 +78,7 @@ namespace Celeste.Mod.MorePieEndings
             img.CenterOrigin();
             img.Position = Celeste.TargetCenter;
             pie.SetValue(self, img);
-            textFade.SetValue(self, act);
+            endingDialog.SetValue(self, act);
         }
     }
 }
