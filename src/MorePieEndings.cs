@@ -31,7 +31,7 @@ namespace Celeste.Mod.MorePieEndings
             int berry = SaveData.Instance.TotalStrawberries_Safe;
             if (berry < 20)
             {
-                if (SaveData.Instance.Time < 36000000000)
+                if (SaveData.Instance.Time < TimeSpan.TicksPerHour)
                 {
                     src = "final0";
                     act = "EP_PIE_RUSHED";
